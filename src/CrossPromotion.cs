@@ -16,6 +16,18 @@ public class CrossPromotion : MonoBehaviour
 
 	void Start ()
 	{
+		configTxtURL = promoURL;
+		// The banner image is the panel's child 0 and the close button its child 1.
+		promoButton = transform.GetChild (0).GetChild (0).GetComponent<Button> ();
+		closeButton = transform.GetChild (0).GetChild (1).GetComponent<Button> ();
+		promoButton.onClick.AddListener (() => {
+			openGameURL();
+		});
+		closeButton.onClick.AddListener (() => {
+			disable();
+		});
+		WWW www = new WWW (configTxtURL);
+		StartCoroutine (WaitForRequest (www));
     }
 
     // wait for the request to go through code

@@ -68,5 +68,13 @@ public abstract class GameTest : IDisposable
 		Run (Gesture (right ? action : action % 6 + 1), "wait 0.5");
 	}
 
+	/// <summary>A cross-promotion config of that mode, with a banner PNG, at PROMO_URL.</summary>
+	protected void Promo (string mode)
+	{
+		File.WriteAllBytes (Path.Combine (dir, "banner.png"), new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G', 13, 10, 26, 10, 0, 0, 0, 13, 73, 72, 68, 82, 0, 0, 0, 64, 0, 0, 0, 32 });
+		File.WriteAllText (Path.Combine (dir, "promo.txt"), mode + "\nfile://" + dir + "/banner.png\nhttps://example.com/game\n");
+		Environment.SetEnvironmentVariable ("PROMO_URL", "file://" + dir + "/promo.txt");
+	}
+
 	protected bool Logged (string text) { return log.Any (l => l.Contains (text)); }
 }

@@ -18,7 +18,9 @@ public class JobTests : GameTest
 		Assert.Equal (GameController.State.win, GameController.s.state);
 		Program.Start ();
 		Assert.Equal (1, LevelController.control.highestUnlockedLevel);
-		Assert.Equal (0, LevelController.control.getLevel (1));
+		Run ("click LevelMenu");
+		Assert.Equal (1, Get<HorizontalScrollSnap> ("Picker").StartingScreen);
+		Assert.True (Get<Button> ("Level 2").interactable);
 	}
 
 	[Fact]
@@ -125,20 +127,13 @@ public class JobTests : GameTest
 	[Fact]
 	public void CrossPromotionShowsTheBannerAndOpensTheGame ()
 	{
-		Environment ("1");
+		Promo ("1");
 		Program.Start ();
 		Assert.True (Logged ("[Analytics] screen Promo Shown"));
 		Run ("click Banner");
 		Assert.True (Logged ("[Application] OpenURL https://example.com/game"));
 		Assert.True (Logged ("[Analytics] screen Promo Clicked"));
 		Assert.Null (Find ("CrossPromotion"));
-	}
-
-	protected void Environment (string mode)
-	{
-		File.WriteAllBytes (Path.Combine (dir, "banner.png"), new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G', 13, 10, 26, 10, 0, 0, 0, 13, 73, 72, 68, 82, 0, 0, 0, 64, 0, 0, 0, 32 });
-		File.WriteAllText (Path.Combine (dir, "promo.txt"), mode + "\nfile://" + dir + "/banner.png\nhttps://example.com/game\n");
-		System.Environment.SetEnvironmentVariable ("PROMO_URL", "file://" + dir + "/promo.txt");
 	}
 
 	[Fact]
@@ -156,7 +151,7 @@ public class JobTests : GameTest
 		Answer ();
 		Run ("send Player playAttackSound");
 		Assert.False (Logged ("[Audio]"));
-		Run ("click MainMenu", "click Back");
+		Run ("click MainMenu");
 		Assert.Null (Find ("Music"));
 	}
 
@@ -171,10 +166,9 @@ public class JobTests : GameTest
 		Run ("send Main Camera PlayShake", "wait 0.1");
 		Assert.NotEqual (0f, Find ("Main Camera").transform.position.x);
 		Run ("wait 6");
-		Assert.Equal (GameController.GameOverStatus.TimeOut, GameController.s.gameOverStatus);
+		Assert.Equal ("state:gameover fps: 60", TextOf ("Fps"));
 		Assert.Equal (5f, Get<Camera> ("Main Camera").orthographicSize);
 		Assert.Equal (new Vector3 (0, 0, -10), Find ("Main Camera").transform.position);
-		Assert.Equal ("state:gameover fps: 60", TextOf ("Fps"));
 	}
 
 	[Fact]

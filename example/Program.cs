@@ -123,6 +123,7 @@ public static class Commands
 			else if (c is HorizontalScrollSnap h) s += " page:" + h.StartingScreen;
 			else if (c is GameController g) s += " state:" + g.state + " moves left:" + g.totalActions + (g.state == GameController.State.gameover ? " (" + g.gameOverStatus + ")" : "");
 			else if (c is TutorialController tc) s += " step:" + tc.tutorialIndex;
+			else if (c is TimeBarController tb) s += " time left:" + tb.value.ToString ("0.00");
 		}
 		Debug.Log (s);
 		foreach (Transform child in go.transform) Show (child.gameObject, indent + "  ");

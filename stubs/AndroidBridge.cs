@@ -29,13 +29,13 @@ namespace UnityEngine
 		public T GetStatic<T> (string fieldName)
 		{
 			Debug.Log ("[Android] " + className + "." + fieldName);
-			return typeof (T) == typeof (AndroidJavaObject) ? (T)(object)new AndroidJavaObject (className + "." + fieldName) : default (T);
+			return typeof (T) == typeof (AndroidJavaObject) ? (T)(object)new AndroidJavaObject { className = className + "." + fieldName } : default (T);
 		}
 
 		public T CallStatic<T> (string methodName, params object[] args)
 		{
 			Debug.Log ("[Android] " + className + "." + methodName + "(" + Args (args) + ")");
-			return typeof (T) == typeof (AndroidJavaObject) ? (T)(object)new AndroidJavaObject (className + "." + methodName + "()") : default (T);
+			return typeof (T) == typeof (AndroidJavaObject) ? (T)(object)new AndroidJavaObject { className = "(" + className + "." + methodName + " result)" } : default (T);
 		}
 
 		public override string ToString () { return className; }

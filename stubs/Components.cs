@@ -74,13 +74,12 @@ namespace UnityEngine
 
 	public class Sprite : Object
 	{
-		public Texture2D texture;
 		public Bounds bounds;
 
 		/// <summary>A sprite of the rectangle, at 100 pixels a unit.</summary>
 		public static Sprite Create (Texture2D texture, Rect rect, Vector2 pivot)
 		{
-			return new Sprite { texture = texture, bounds = new Bounds (new Vector3 (), new Vector3 (rect.width / 100f, rect.height / 100f, 0)) };
+			return new Sprite { bounds = new Bounds (new Vector3 (), new Vector3 (rect.width / 100f, rect.height / 100f, 0)) };
 		}
 	}
 
@@ -89,13 +88,8 @@ namespace UnityEngine
 	{
 		static readonly HttpClient http = new HttpClient ();
 		readonly Task<byte[]> fetch;
-		public string url;
 
-		public WWW (string url)
-		{
-			this.url = url;
-			fetch = Get (url);
-		}
+		public WWW (string url) { fetch = Get (url); }
 
 		static Task<byte[]> Get (string url)
 		{

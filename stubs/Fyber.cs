@@ -5,12 +5,9 @@ using UnityEngine;
 
 namespace FyberPlugin
 {
-	public enum AdFormat { INTERSTITIAL, REWARDED_VIDEO, BANNER }
+	public enum AdFormat { INTERSTITIAL }
 
-	public class AdResult
-	{
-		public AdFormat AdFormat;
-	}
+	public class AdResult { }
 
 	public class RequestError
 	{
@@ -39,7 +36,7 @@ namespace FyberPlugin
 		{
 			Debug.Log ("[Fyber] showing " + AdFormat + " ad");
 			FyberCallback.Started (this);
-			FyberCallback.Finished (new AdResult { AdFormat = AdFormat });
+			FyberCallback.Finished (new AdResult ());
 		}
 	}
 
@@ -56,9 +53,9 @@ namespace FyberPlugin
 
 	public class Fyber
 	{
-		string appId, token;
+		string appId;
 		public static Fyber With (string appId) { return new Fyber { appId = appId }; }
-		public Fyber WithSecurityToken (string token) { this.token = token; return this; }
+		public Fyber WithSecurityToken (string token) { return this; }
 		public void Start () { Debug.Log ("[Fyber] started for app " + appId); }
 	}
 
@@ -69,14 +66,11 @@ namespace FyberPlugin
 
 	public class BannerSize
 	{
-		public int width, height;
-		public BannerSize (int width, int height) { this.width = width; this.height = height; }
+		public BannerSize (int width, int height) { }
 	}
 
 	public class NetworkBannerSize
 	{
-		public string network;
-		public BannerSize size;
-		public NetworkBannerSize (string network, BannerSize size) { this.network = network; this.size = size; }
+		public NetworkBannerSize (string network, BannerSize size) { }
 	}
 }

@@ -1,6 +1,8 @@
 // The game's scenes, built in code the way the engine would load them: each script gets the
 // children, components and fields its code looks up; Inspector wiring becomes listeners; art is blank.
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.UI.Extensions;
@@ -55,9 +57,9 @@ public static class Scenes
 		return Sprite.Create (new Texture2D (width, height), new Rect (0, 0, width, height), new Vector2 (0.5f, 0.5f));
 	}
 
-	static AudioClip[] Clips (params string[] names)
+	static List<AudioClip> Clips (params string[] names)
 	{
-		return Array.ConvertAll (names, n => new AudioClip { name = n });
+		return names.Select (n => new AudioClip { name = n }).ToList ();
 	}
 
 	static void MainMenu ()
@@ -119,11 +121,11 @@ public static class Scenes
 		go.tag = name;
 		go.transform.position = new Vector3 (x, 0, 0);
 		var audio = go.GetComponent<AudioController> ();
-		audio.attackSounds = new System.Collections.Generic.List<AudioClip> (Clips ("attack1", "attack2"));
-		audio.hitSounds = new System.Collections.Generic.List<AudioClip> (Clips ("hit1", "hit2"));
-		audio.gruntsSounds = new System.Collections.Generic.List<AudioClip> (Clips ("grunt1", "grunt2"));
-		audio.yellSounds = new System.Collections.Generic.List<AudioClip> (Clips ("kiai"));
-		audio.stanceSound = Clips ("stance")[0];
+		audio.attackSounds = Clips ("attack1", "attack2");
+		audio.hitSounds = Clips ("hit1", "hit2");
+		audio.gruntsSounds = Clips ("grunt1", "grunt2");
+		audio.yellSounds = Clips ("kiai");
+		audio.stanceSound = new AudioClip { name = "stance" };
 		return go;
 	}
 

@@ -17,7 +17,7 @@ namespace UnityEngine
 		/// <summary>The active camera tagged MainCamera.</summary>
 		public static Camera main {
 			get {
-				return Engine.Objects.Where (o => o.tag == "MainCamera" && o.activeInHierarchy)
+				return Engine.objects.Where (o => o.tag == "MainCamera" && o.activeInHierarchy)
 					.Select (o => o.GetComponent<Camera> ()).FirstOrDefault (c => c != null);
 			}
 		}

@@ -118,7 +118,7 @@ public static class Commands
 			else if (c is Image i) s += " image" + Tint (i.color);
 			else if (c is Button b) s += b.interactable ? " [button]" : " [locked]";
 			else if (c is Animator an && an.state != "") s += " anim:" + an.state;
-			else if (c is Camera cam) s += " size:" + cam.orthographicSize.ToString ("0.##");
+			else if (c is Camera cam) s += " size:" + cam.orthographicSize.ToString ("0.##") + " at " + cam.transform.position;
 			else if (c is SpriteRenderer sr) s += " sprite" + Tint (sr.color);
 			else if (c is HorizontalScrollSnap h) s += " page:" + h.StartingScreen;
 			else if (c is GameController g) s += " state:" + g.state + " moves left:" + g.totalActions + (g.state == GameController.State.gameover ? " (" + g.gameOverStatus + ")" : "");

@@ -174,6 +174,7 @@ public static class Scenes
 			Btn ("NextTutorial", tutorial.gameObject, ToDoOnClick.ToDo.nextTutorial);
 			Label ("MoveName", tutorial.gameObject, "", typeof (FadeMove)).GetComponent<FadeMove> ().fadeOut = false;
 			Btn ("TutorialDone", tutorial.gameObject, ToDoOnClick.ToDo.startState, ToDoOnClick.ToDo.disableParent);
+			Btn ("SkipTutorial", tutorial.gameObject, ToDoOnClick.ToDo.skipTutorial);
 		}
 
 		var hud = UI ("HUD", null);
@@ -196,7 +197,7 @@ public static class Scenes
 		Label ("TapToPlay", play, "Tap to play", typeof (BlinkText));
 		UI ("Flash", hud, typeof (Image), typeof (FadeOutImage));
 
-		var end = UI ("EndPanel", hud, typeof (EnableOnGameEnd));
+		var end = Hidden (UI ("EndScreen", UI ("EndPanel", hud, typeof (EnableOnGameEnd))));
 		Label ("Result", end, "LEVEL COMPLETE", typeof (FailedTextChanger));
 		Btn ("Restart", end, ToDoOnClick.ToDo.restartLevel);
 		Btn ("NextLevel", end, ToDoOnClick.ToDo.nextLevel);

@@ -13,7 +13,7 @@ public class BeltColorChanger : MonoBehaviour {
 	Color getBeltColor(int level)
 	{
 		Color color;
-		color = new Color ();
+		color = new Color (1, 1, 1, 1);
 
 		// Bands by level: up to 3 white, 4–6 yellow, then 8, 11, 15, 19, 23 and 28 as upper
 		// bounds, and 29 or more black. Zero and negative levels fall into white.

@@ -38,7 +38,15 @@ public class LevelController : MonoBehaviour {
 		// open.
 		if(File.Exists(Application.persistentDataPath + "/levelInfo.dat") && !clearFile) {
 			FileStream file = File.Open(Application.persistentDataPath + "/levelInfo.dat", FileMode.Open);
-			levels = ReadLevels(file);
+			try {
+				levels = ReadLevels(file);
+			} catch (EndOfStreamException) {
+				// A save cut short, e.g. by a kill during its write, is dropped and made afresh.
+				file.Close();
+				File.Delete(Application.persistentDataPath + "/levelInfo.dat");
+				Load();
+				return;
+			}
 			
 			// In the table 0 means unlocked and 1 locked; the loop keeps the last 0, so the
 			// highest index unlocked wins.

@@ -8,9 +8,11 @@ public class PerlinShake : MonoBehaviour {
 	public float duration = 0.5f;
 	public float speed = 1.0f;
 	public float magnitude = 0.1f;
+	// Taken once, so a shake restarted mid-way still returns the camera to where it rests.
+	Vector3 originalCamPos;
 	// Use this for initialization
 	void Start () {
-	
+		originalCamPos = Camera.main.transform.position;
 	}
 	
 	// Update is called once per frame
@@ -28,7 +30,6 @@ public class PerlinShake : MonoBehaviour {
 	
 	IEnumerator Shake() {
 		float elapsed = 0.0f;
-		Vector3 originalCamPos = Camera.main.transform.position;
 		
 		
 		while (elapsed < duration) {

@@ -45,18 +45,19 @@ public class PlayerInputController : MonoBehaviour {
             return;
         }
 
+		// A touch that begins before the target shows still sets the start of its swipe.
+		if (Input.touchCount > 0) {
+			if (Input.GetTouch(0).phase == TouchPhase.Began) {
+				touchPos = Input.GetTouch(0).position;
+			}
+		}
+		
 		// During play, input is ignored until the enemy shows its target.
 		if (!EnemyController.e.showTarget && GameController.s.state == GameController.State.play) {
 			return;
         }
 		
 		isTouched = false;
-		
-		if (Input.touchCount > 0) {
-			if (Input.GetTouch(0).phase == TouchPhase.Began) {
-				touchPos = Input.GetTouch(0).position;
-			}
-		}
 		
 		if (Input.touchCount > 0) {
 			if (Input.GetTouch(0).phase == TouchPhase.Ended) {

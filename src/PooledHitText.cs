@@ -91,7 +91,7 @@ public class PooledHitText : MonoBehaviour {
 	/// last band.
 	/// </summary>
 	Color getTimerColors (float currentTime) {
-		Color color = new Color();
+		Color color = new Color(1, 1, 1, 1);
 		color.r = 1f;
 		color.g = 0f;
 		color.b = 0f;

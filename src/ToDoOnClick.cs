@@ -11,15 +11,11 @@ public class ToDoOnClick : MonoBehaviour {
 
 	void Awake() {
 		button = GetComponent<Button> ();
-		button.onClick.AddListener (() => {
-			click();	
-		});
+		button.onClick.AddListener (click);
 	}
 
-	void Destroy() {
-		button.onClick.RemoveListener(() => {
-			click();	
-		});
+	void OnDestroy() {
+		button.onClick.RemoveListener(click);
 	}
 
 	private void click() {
@@ -51,6 +47,10 @@ public class ToDoOnClick : MonoBehaviour {
 		}
 		if (toDo == ToDo.nextTutorial) {
 			nextTutorial ();
+		}
+		if (toDo == ToDo.skipTutorial) {
+			startState ();
+			TutorialController.s.gameObject.SetActive (false);
 		}
 		if (toDo == ToDo.startState) {
 			startState ();

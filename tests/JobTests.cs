@@ -47,6 +47,7 @@ public class JobTests : GameTest
 		Answer ();
 		Assert.Equal ("GrandMaster", TextOf ("HitText(Clone)"));
 		Assert.Equal ("4", TextOf ("Score"));
+		Assert.Null (Find ("Result"));
 		Answer (false);
 		Assert.Equal (GameController.GameOverStatus.WrongMove, GameController.s.gameOverStatus);
 		Assert.Equal ("GAME OVER", TextOf ("Result"));
@@ -78,6 +79,9 @@ public class JobTests : GameTest
 		Assert.Equal (1, TutorialController.s.tutorialIndex);
 		Run ("click NextTutorial");
 		Assert.Equal (2, Get<Animator> ("Tutorial").integers["Index"]);
+		Run ("click SkipTutorial");
+		Assert.Null (Find ("Tutorial"));
+		Assert.Equal (GameController.State.start, GameController.s.state);
 	}
 
 	[Fact]
@@ -88,11 +92,16 @@ public class JobTests : GameTest
 		Assert.Equal (0f, Time.timeScale);
 		Run ("click Resume");
 		Assert.Equal (GameController.State.play, GameController.s.state);
+		Answer (false);
 		Run ("click NextLevel");
 		Assert.Equal ("level 2", Engine.scene);
+		Run ("click PlayButton");
+		Answer (false);
 		Run ("click Restart");
 		Assert.Equal (1, AdsManager.retries);
 		Assert.Equal ("level 2", Engine.scene);
+		Run ("click PlayButton");
+		Answer (false);
 		Run ("click Levels");
 		Assert.Equal ("level_menu", Engine.scene);
 		Run ("click Back");
@@ -117,9 +126,12 @@ public class JobTests : GameTest
 	public void SecondNextLevelShowsTheRequestedAd ()
 	{
 		Play ();
+		Answer (false);
 		Run ("click NextLevel");
 		Assert.NotNull (AdsManager.Instance.interstitialAd);
-		Run ("click PlayButton", "click NextLevel");
+		Run ("click PlayButton");
+		Answer (false);
+		Run ("click NextLevel");
 		Assert.True (Logged ("[Analytics] event ADS / Interstitial SHOWN"));
 		Assert.Equal (0, AdsManager.levels);
 	}
@@ -151,6 +163,7 @@ public class JobTests : GameTest
 		Answer ();
 		Run ("send Player playAttackSound");
 		Assert.False (Logged ("[Audio]"));
+		Answer (false);
 		Run ("click MainMenu");
 		Assert.Null (Find ("Music"));
 	}
@@ -162,9 +175,11 @@ public class JobTests : GameTest
 		Run ("wait 1");
 		Assert.Equal (3f, Get<Camera> ("Main Camera").orthographicSize);
 		Assert.True (Get<SpriteRenderer> ("Background").color.a > 0f);
+		Assert.Equal (new Color (1, 1, 1, 1), Get<Image> ("Belt").color);
 		Assert.Equal (0f, Find ("Main Camera").transform.position.x);
 		Run ("send Main Camera PlayShake", "wait 0.1");
 		Assert.NotEqual (0f, Find ("Main Camera").transform.position.x);
+		Run ("send Main Camera PlayShake", "wait 0.1");
 		Run ("wait 6");
 		Assert.Equal ("state:gameover fps: 60", TextOf ("Fps"));
 		Assert.Equal (5f, Get<Camera> ("Main Camera").orthographicSize);

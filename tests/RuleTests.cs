@@ -45,8 +45,8 @@ public class RuleTests : GameTest
 		Play ();
 		float[] times = { 0.99f, 1.05f, 1.15f, 1.25f, 1.35f, 1.45f, 1.55f, 1.7f };
 		string[] names = { "GrandMaster", "Master", "Perfect", "Great", "Excelent", "Good", "Nice", "Nice" };
-		var colours = new[] { new Color (0, 1, 0, 0), new Color (0, 0, 1, 0), new Color (0, 1, 1, 0), new Color (0, 0.5f, 1, 0),
-			new Color (1, 1, 0, 0), new Color (1, 0.5f, 0, 0), new Color (1, 0, 0, 0), new Color (1, 0, 0, 0) };
+		var colours = new[] { new Color (0, 1, 0), new Color (0, 0, 1), new Color (0, 1, 1), new Color (0, 0.5f, 1),
+			new Color (1, 1, 0), new Color (1, 0.5f, 0), new Color (1, 0, 0), new Color (1, 0, 0) };
 		foreach (var t in times) PooledHitText.s.spawn (0, new Vector3 (), t);
 		var labels = Find ("HitTexts").transform.Cast<Transform> ().Select (c => c.GetComponent<Text> ()).ToArray ();
 		Assert.Equal (names, labels.Select (l => l.text));
@@ -97,6 +97,10 @@ public class RuleTests : GameTest
 		Assert.Equal (1, levels.getLevel (1));
 		Program.Start ();
 		Assert.Equal (0, LevelController.control.highestUnlockedLevel);
+		File.WriteAllBytes (file, new byte[0]);
+		Program.Start ();
+		Assert.Equal (0, LevelController.control.getLevel (0));
+		Assert.Equal (4 + 33 * 4, new FileInfo (file).Length);
 	}
 
 	[Fact]
@@ -104,6 +108,7 @@ public class RuleTests : GameTest
 	{
 		Play ();
 		LevelController.control.selectedLevel = 33;
+		Answer (false);
 		Run ("click NextLevel");
 		Assert.Equal ("main_menu", Engine.scene);
 	}

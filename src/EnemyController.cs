@@ -67,24 +67,24 @@ public class EnemyController : MonoBehaviour {
 			
 			var p = new Vector3 (0f, 0f, 0f);
 
-			KarateMoves e = other.GetComponent<KarateMoves> ();
+			KarateMoves move = other.GetComponent<KarateMoves> ();
 			// Chooses the body point to anchor the hit label on, based on the player's move.
-			if (e.action == 2) {
+			if (move.action == 2) {
 				p = this.transform.GetChild (0).GetChild (0).GetChild (0).GetChild (0).transform.position;
 			}
-			else if(e.action == 4)
+			else if(move.action == 4)
 			{
 				p = this.transform.GetChild (0).GetChild (0).GetChild (5).transform.position;
 			}
-			else if(e.action == 3)
+			else if(move.action == 3)
 			{
 				p = this.transform.GetChild (0).GetChild (0).GetChild (5).transform.position;
 			}
-			else if(e.action == 5)
+			else if(move.action == 5)
 			{
 				p = this.transform.GetChild (0).GetChild (0).GetChild (3).GetChild (0).transform.position;
 			}
-			else if(e.action == 6)
+			else if(move.action == 6)
 			{
 				p = this.transform.GetChild (0).GetChild (0).GetChild (0).GetChild (0).transform.position;
 			}
@@ -96,10 +96,10 @@ public class EnemyController : MonoBehaviour {
 				return;
 			}
 
-			if (e.action != targetMove.action) {
+			if (move.action != targetMove.action) {
 				GameController.s.state = GameController.State.gameover;
 				GameController.s.gameOverStatus  = GameController.GameOverStatus.WrongMove;
-				stickAnim.playDeathAnimation (e);					
+				stickAnim.playDeathAnimation (move);					
 			} else {
 				GameController.s.totalActions--;
 				// Raw seconds taken set the rating; under 1 s gives the top grade.
@@ -108,11 +108,11 @@ public class EnemyController : MonoBehaviour {
 				// Reaching zero remaining actions is a win, shown with the death animation.
 				if(GameController.s.totalActions <= 0)
 				{
-					stickAnim.playDeathAnimation (e);	
+					stickAnim.playDeathAnimation (move);	
 					GameController.s.state = GameController.State.win;
 				}
 				else{
-					stickAnim.playHitAnimation (e);
+					stickAnim.playHitAnimation (move);
 				}
 			}
 		} 

@@ -69,22 +69,22 @@ public class EnemyController : MonoBehaviour {
 
 			KarateMoves move = other.GetComponent<KarateMoves> ();
 			// Chooses the body point to anchor the hit label on, based on the player's move.
-			if (move.action == 2) {
+			if (move.action == KarateMoves.KIZAMI_ZUKI) {
 				p = this.transform.GetChild (0).GetChild (0).GetChild (0).GetChild (0).transform.position;
 			}
-			else if(move.action == 4)
+			else if(move.action == KarateMoves.MOROTE_ZUKI)
 			{
 				p = this.transform.GetChild (0).GetChild (0).GetChild (5).transform.position;
 			}
-			else if(move.action == 3)
+			else if(move.action == KarateMoves.MAE_GERI)
 			{
 				p = this.transform.GetChild (0).GetChild (0).GetChild (5).transform.position;
 			}
-			else if(move.action == 5)
+			else if(move.action == KarateMoves.MAWASHI_GERI_GEDAN)
 			{
 				p = this.transform.GetChild (0).GetChild (0).GetChild (3).GetChild (0).transform.position;
 			}
-			else if(move.action == 6)
+			else if(move.action == KarateMoves.YOKO_TOBI_GERI)
 			{
 				p = this.transform.GetChild (0).GetChild (0).GetChild (0).GetChild (0).transform.position;
 			}

@@ -34,7 +34,7 @@ public class PlayerInputController : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		playerMove = GetComponent<KarateMoves>();
-		playerMove.action = 0;
+		playerMove.action = KarateMoves.NOTHING;
 		stickAnim = GetComponent<StickmanAnimationController>();
 
 	}
@@ -134,19 +134,19 @@ public class PlayerInputController : MonoBehaviour {
 				// Each accepted touch clears action first, so input that maps to nothing leaves
 				// action 0.
 				int prevmove = playerMove.action;
-				playerMove.action = 0;	
+				playerMove.action = KarateMoves.NOTHING;	
 				
 				// Moves are mapped only in attacking stance; in defensive stance action stays 0.
 				if (stickAnim.attackingStance) {
 					
 					if (playerInput == PlayerInput.touchRight) { 
 						
-						playerMove.action = 1;
+						playerMove.action = KarateMoves.CHOKU_ZUKI;
 					}
 					
 					if (playerInput == PlayerInput.touchLeft) { 
 						
-						playerMove.action = 2;
+						playerMove.action = KarateMoves.KIZAMI_ZUKI;
 					}
 					
 					if (playerInput == PlayerInput.bottomUpLeft) { 
@@ -156,22 +156,22 @@ public class PlayerInputController : MonoBehaviour {
 					
 					if (playerInput == PlayerInput.bottomUpRight) { 
 						
-						playerMove.action = 4;
+						playerMove.action = KarateMoves.MOROTE_ZUKI;
 					}
 					
 					if (playerInput == PlayerInput.leftRight) { 
 						
-						playerMove.action = 3;
+						playerMove.action = KarateMoves.MAE_GERI;
 					}
 					
 					if (playerInput == PlayerInput.rightLeft) { 
 						
-						playerMove.action = 6;
+						playerMove.action = KarateMoves.YOKO_TOBI_GERI;
 					}
 					
 					if (playerInput == PlayerInput.topDownRight) { 
 						
-						playerMove.action = 5;
+						playerMove.action = KarateMoves.MAWASHI_GERI_GEDAN;
 					}
 				}
 				
@@ -227,7 +227,7 @@ public class PlayerInputController : MonoBehaviour {
 		}
 		
 		if (stickAnim.isIddle()) {
-			playerMove.action = 0;
+			playerMove.action = KarateMoves.NOTHING;
 		}
 	}
 	

@@ -7,12 +7,12 @@ public class SpeechBubbleController : MonoBehaviour {
 	/// </summary>
 	public void ShowBubble(int action) {
 
-		if (action == 1 || action == -1) transform.GetChild(0).gameObject.SetActive(true);
-		if (action == 2 || action == -2) transform.GetChild(1).gameObject.SetActive(true);
-		if (action == 3 || action == -3) transform.GetChild(2).gameObject.SetActive(true);
-		if (action == 4 || action == -4) transform.GetChild(3).gameObject.SetActive(true);
-		if (action == 5 || action == -5) transform.GetChild(4).gameObject.SetActive(true);
-		if (action == 6 || action == -6) transform.GetChild(5).gameObject.SetActive(true);
+		if (action == KarateMoves.CHOKU_ZUKI || action == KarateMoves.CHOKU_ZUKI_DEF) transform.GetChild(0).gameObject.SetActive(true);
+		if (action == KarateMoves.KIZAMI_ZUKI || action == KarateMoves.KIZAMI_ZUKI_DEF) transform.GetChild(1).gameObject.SetActive(true);
+		if (action == KarateMoves.MAE_GERI || action == KarateMoves.MAE_GERI_DEF) transform.GetChild(2).gameObject.SetActive(true);
+		if (action == KarateMoves.MOROTE_ZUKI || action == KarateMoves.MOROTE_ZUKI_DEF) transform.GetChild(3).gameObject.SetActive(true);
+		if (action == KarateMoves.MAWASHI_GERI_GEDAN || action == KarateMoves.MAWASHI_GERI_GEDAN_DEF) transform.GetChild(4).gameObject.SetActive(true);
+		if (action == KarateMoves.YOKO_TOBI_GERI || action == KarateMoves.YOKO_TOBI_GERI_DEF) transform.GetChild(5).gameObject.SetActive(true);
 		
 	}
 	

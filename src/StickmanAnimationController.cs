@@ -121,31 +121,31 @@ public class StickmanAnimationController : MonoBehaviour {
 		
 		string animName = string.Empty;
 		
-		if (karateMove.action == 1) 
+		if (karateMove.action == KarateMoves.CHOKU_ZUKI) 
 			animName = "Choku Zuki"; 
-		else if (karateMove.action == 2)
+		else if (karateMove.action == KarateMoves.KIZAMI_ZUKI)
 			animName = "Kizami Zuki"; 
-		else if (karateMove.action == 3)
+		else if (karateMove.action == KarateMoves.MAE_GERI)
 			animName = "Mae Geri"; 
-		else if (karateMove.action == 4)
+		else if (karateMove.action == KarateMoves.MOROTE_ZUKI)
 			animName = "Morote Zuki"; 
-		else if (karateMove.action == 6)
+		else if (karateMove.action == KarateMoves.YOKO_TOBI_GERI)
 			animName = "Yoko Tobi Geri"; 
-		else if (karateMove.action == 5)
+		else if (karateMove.action == KarateMoves.MAWASHI_GERI_GEDAN)
 			animName = "Mawashi Geri Gedan"; 
 		
 		
-		else if (karateMove.action == -1)
+		else if (karateMove.action == KarateMoves.CHOKU_ZUKI_DEF)
 			animName = "Choku Zuki Def"; 
-		else if (karateMove.action == -2)
+		else if (karateMove.action == KarateMoves.KIZAMI_ZUKI_DEF)
 			animName = "Kizami Zuki Def"; 
-		else if (karateMove.action == -3)
+		else if (karateMove.action == KarateMoves.MAE_GERI_DEF)
 			animName = "Mae Geri Def"; 
-		else if (karateMove.action == -4)
+		else if (karateMove.action == KarateMoves.MOROTE_ZUKI_DEF)
 			animName = "Morote Zuki Def"; 
-		else if (karateMove.action == -6)
+		else if (karateMove.action == KarateMoves.YOKO_TOBI_GERI_DEF)
 			animName = "Yoko Tobi Geri Def"; 
-		else if (karateMove.action == -5)
+		else if (karateMove.action == KarateMoves.MAWASHI_GERI_GEDAN_DEF)
 			animName = "Mawashi Geri Gedan Def"; 
 		
 		return animName;

@@ -46,7 +46,7 @@ public class CrossPromotion : MonoBehaviour
 
             if (choose == 1)
             {
-                WWW w = new WWW (textureURL.ToString());
+                WWW w = new WWW (textureURL);
                 StartCoroutine (WaitForRequest2 (w));
             } else
             {
@@ -54,7 +54,7 @@ public class CrossPromotion : MonoBehaviour
                 // returns 0 or 1. Any other mode never shows it.
                 if (choose == 2 && UnityEngine.Random.Range(0,2) == 0)
                 {
-                    WWW w = new WWW(textureURL.ToString());
+                    WWW w = new WWW(textureURL);
                     StartCoroutine(WaitForRequest2(w));
                 } 
             }

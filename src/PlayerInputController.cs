@@ -133,7 +133,6 @@ public class PlayerInputController : MonoBehaviour {
 				
 				// Each accepted touch clears action first, so input that maps to nothing leaves
 				// action 0.
-				int prevmove = playerMove.action;
 				playerMove.action = KarateMoves.NOTHING;	
 				
 				// Moves are mapped only in attacking stance; in defensive stance action stays 0.

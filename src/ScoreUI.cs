@@ -11,7 +11,7 @@ public class ScoreUI : MonoBehaviour {
 	void Start () {
 		scoreText = GetComponent<Text>();
 		// A copy is made so the prefab field is not changed.
-		fadeText = (Text) Instantiate(fadeText);
+		fadeText = Instantiate(fadeText);
 		prevScore = GameController.s.totalActions;
 		fadeText.text = "" + prevScore ;
 		fadeText.transform.SetParent(transform);

@@ -47,7 +47,7 @@ public class CrossPromotion : MonoBehaviour
             if (choose == 1)
             {
                 WWW w = new WWW (textureURL);
-                StartCoroutine (WaitForRequest2 (w));
+                StartCoroutine (WaitForTextureRequest (w));
             } else
             {
                 // Mode 1 always shows the banner. Mode 2 shows it half the time, since Range(0,2)
@@ -55,7 +55,7 @@ public class CrossPromotion : MonoBehaviour
                 if (choose == 2 && UnityEngine.Random.Range(0,2) == 0)
                 {
                     WWW w = new WWW(textureURL);
-                    StartCoroutine(WaitForRequest2(w));
+                    StartCoroutine(WaitForTextureRequest(w));
                 } 
             }
 		} else {
@@ -63,7 +63,7 @@ public class CrossPromotion : MonoBehaviour
 	}
 
 
-	IEnumerator WaitForRequest2 (WWW www)
+	IEnumerator WaitForTextureRequest (WWW www)
 	{
 		yield return www;
 		if (www.error == null) {

@@ -113,10 +113,10 @@ public class PlayerInputController : MonoBehaviour {
 					
 					float dragLeftRight = releasedPos.x - touchPos.x;
 					float dragUpDown = releasedPos.y - touchPos.y;
-					float dragLeftRight1 = dragLeftRight; if (dragLeftRight1<0) dragLeftRight1*=-1;
-					float dragUpDown1 = dragUpDown; if (dragUpDown1<0) dragUpDown1*=-1;
+					float absDragLeftRight = dragLeftRight; if (absDragLeftRight<0) absDragLeftRight*=-1;
+					float absDragUpDown = dragUpDown; if (absDragUpDown<0) absDragUpDown*=-1;
 					
-					if (dragLeftRight1 > dragUpDown1 ) {
+					if (absDragLeftRight > absDragUpDown ) {
 						if (dragLeftRight<0) playerInput= PlayerInput.rightLeft; 
 						else playerInput = PlayerInput.leftRight;	
 					} else {

@@ -113,10 +113,8 @@ public class PlayerInputController : MonoBehaviour {
 					
 					float dragLeftRight = releasedPos.x - touchPos.x;
 					float dragUpDown = releasedPos.y - touchPos.y;
-					float absDragLeftRight = dragLeftRight; if (absDragLeftRight<0) absDragLeftRight*=-1;
-					float absDragUpDown = dragUpDown; if (absDragUpDown<0) absDragUpDown*=-1;
 					
-					if (absDragLeftRight > absDragUpDown ) {
+					if (swipeOnX > swipeOnY ) {
 						if (dragLeftRight<0) playerInput= PlayerInput.rightLeft; 
 						else playerInput = PlayerInput.leftRight;	
 					} else {
